@@ -1,0 +1,6 @@
+namespace DevExpress.Xpo.Metadata {
+    /// <summary>
+    /// Signature for handlers of class-metadata events; the details travel in ClassInfoEventArgs.
+    /// </summary>
+    public delegate void ClassInfoEventHandler(object sender, ClassInfoEventArgs e);
+}
