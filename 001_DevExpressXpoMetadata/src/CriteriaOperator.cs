@@ -1,0 +1,7 @@
+namespace DevExpress.Data.Filtering {
+    /// <summary>
+    /// Base of criteria expressions, which an ICriteriaTypeResolver resolves to a type.
+    /// </summary>
+    public abstract class CriteriaOperator {
+    }
+}
