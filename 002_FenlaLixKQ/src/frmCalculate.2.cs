@@ -587,14 +587,5 @@ namespace FenlaLix.KQ {
 			}
 
 		}
-
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a '...' T-SQL literal: a'b becomes
-        /// a''b. A null input returns null, which string concatenation then treats as empty. This
-        /// only protects values placed between quotes.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value) {
-			return value == null ? null : value.Replace("'", "''");
-		}
     }
 }

@@ -36,13 +36,6 @@ namespace FenlaLix.KQ
 			}
 		}
 
-		private static string EscapeSqlLiteral(string value)
-		{
-			// Doubles single quotes so a value stays inside its string literal; null is returned
-			// unchanged.
-			return value == null ? value : value.Replace("'", "''");
-		}
-
 		#endregion
 	}
 

@@ -4,16 +4,10 @@ using System.Windows.Forms;
 
 using System.Data.SqlClient;
 
-using Microsoft.Office.Interop.Excel;
 
 using System.Management;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 
-using FenlaLix.Core;
 
-using zkemkeeper;
 
 
 

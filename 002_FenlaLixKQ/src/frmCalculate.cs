@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 
 namespace FenlaLix.KQ
 {
@@ -10,6 +9,71 @@ namespace FenlaLix.KQ
     /// </summary>
     public partial class frmCalculate : System.Windows.Forms.Form
     {
+        private string strSqlPublic = "";
+        private string tempDate = "";
+        private string FDayType = "";
+        private string FYYYYMMBegin = "";
+        private int iDays;
+        private int iTime;
+        private int iTime1;
+        private int FIfkqCalculateCondition;
+        private int FIfEveryDayGenerateKqRecord;
+        private int FIfJcsjFd1, FIfJcsjFd2, FIfJcsjFd3;
+        private int FIfJcsjJjb1, FIfJcsjJjb2, FIfJcsjJjb3;
+        private int FIfJcsjOverStandardTimeBjjb1, FIfJcsjOverStandardTimeBjjb2, FIfJcsjOverStandardTimeBjjb3;
+        private int FJcsjTime1, FJcsjTime2, FJcsjTime3;
+        private DataSet DateSet_kqCalculateCondition;
+        private string temp_FDateTime_kqSource_FB1SbTime = "", temp_FDateTime_kqSource_FB2SbTime = "", temp_FDateTime_kqSource_FB3SbTime = "", temp_FDateTime_kqSource_FB4SbTime = "";
+        private string temp_FDateTime_kqSource_FB1XbTime = "", temp_FDateTime_kqSource_FB2XbTime = "", temp_FDateTime_kqSource_FB3XbTime = "", temp_FDateTime_kqSource_FB4XbTime = "";
+
+        /// <summary>
+        /// 计算：条件、刷卡、请假、排班拆分，然后逐日求班次间隔和上下班打卡。
+        /// </summary>
+        private void btnCalculate_Click(object sender, EventArgs e)
+        {
+            string strFEmpId = txtFEmpId.Text.Trim();
+            string strdate0 = dtpDate0.Value.ToString("yyyy-MM-dd");
+            string strdate1 = dtpDate1.Value.ToString("yyyy-MM-dd");
+            string FCreator = GlobalVar.G_UserId;
+            string FCreateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            iDays = (dtpDate1.Value.Date - dtpDate0.Value.Date).Days;
+            FYYYYMMBegin = dtpDate0.Value.ToString("yyyyMM");
+            foreach (string strTable in new string[] { "kqCalculate_Temp_CalculateCondition", "kqCalculate_Temp_kqSource", "kqCalculate_Temp_kqPaiBanResult_New" })
+            {
+                SqlRobinHelp.ExecuteNonQuery(SqlRobinHelp.connection(), CommandType.Text, "delete from " + strTable + " where FCreator=@p0", FCreator);
+            }
+            kqCalculateCondition(strFEmpId, strdate0, strdate1, FCreator, FCreateDate);
+            kqSource(strFEmpId, "", strdate0, strdate1, FCreator, FCreateDate, "");
+            kqPaiBanResult_AbsenceToWorkShift(strFEmpId, "", strdate0, strdate1, FCreator, FCreateDate, "");
+            kqPaiBanResult_New(strFEmpId, "", strdate0, strdate1, FCreator, FCreateDate, "");
+            txtResult.Clear();
+            for (int i = 0; i <= iDays; i++)
+            {
+                DataRow row = DateSet_kqCalculateCondition.Tables[0].Rows[i];
+                if (row["FIfCalculate"].ToString().Trim() == "1")
+                {
+                    tempDate = row["FDate"].ToString().Trim();
+                    getFJcsjTime(strFEmpId, tempDate, FCreator);
+                    temp_FDateTime_kqSource_FJcsj(strFEmpId, tempDate, FCreator);
+                    txtResult.AppendText(tempDate + "  间隔: " + FJcsjTime1 + ", " + FJcsjTime2 + ", " + FJcsjTime3 + Environment.NewLine
+                        + "  班次1: " + temp_FDateTime_kqSource_FB1SbTime + " - " + temp_FDateTime_kqSource_FB1XbTime + Environment.NewLine
+                        + "  班次2: " + temp_FDateTime_kqSource_FB2SbTime + " - " + temp_FDateTime_kqSource_FB2XbTime + Environment.NewLine
+                        + "  班次3: " + temp_FDateTime_kqSource_FB3SbTime + " - " + temp_FDateTime_kqSource_FB3XbTime + Environment.NewLine
+                        + "  班次4: " + temp_FDateTime_kqSource_FB4SbTime + " - " + temp_FDateTime_kqSource_FB4XbTime + Environment.NewLine);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Minutes from strFirst to strSecond, counted on the database: 0 when equal, positive when
+        /// strSecond is later.
+        /// </summary>
+        private int returnTimeInternal(string strFirst, string strSecond)
+        {
+            DataSet set1 = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, " select datediff(minute,@p0,@p1) FMinutes ", strFirst, strSecond);
+            return Convert.ToInt32(set1.Tables[0].Rows[0]["FMinutes"].ToString().Trim());
+        }
+
         /// <summary>
         /// For each day from strdate0 through iDays, this clips each overlapping leave of one
         /// employee to each of that day's shift rows in kqCalculate_Temp_kqPaiBanResult. It then
