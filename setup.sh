@@ -8,7 +8,7 @@ export DEBIAN_FRONTEND=noninteractive
 mkdir -p /etc/mysql/mariadb.conf.d
 printf '[mysqld]\nlower_case_table_names=1\n' > /etc/mysql/mariadb.conf.d/90-kq.cnf
 apt-get update
-apt-get install -y mono-complete xvfb xauth mariadb-server
+apt-get install -y mono-complete xvfb xauth mariadb-server fonts-wqy-zenhei
 mariadb-admin ping --silent 2>/dev/null || /etc/init.d/mariadb start
 until mariadb-admin ping --silent 2>/dev/null; do sleep 1; done
 mariadb -e "create database if not exists kq;

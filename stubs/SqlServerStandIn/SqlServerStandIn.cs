@@ -38,6 +38,7 @@ namespace SqlServerStandIn
         public override ConnectionState State { get { return Inner.State; } }
         public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
         public override void Close() { Inner.Close(); }
+        protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
 
         // Pooling resets the session, so SQL Server's lenient conversions are set on every open:
         // '' into an int column becomes 0, and a backslash in a literal is an ordinary character.
