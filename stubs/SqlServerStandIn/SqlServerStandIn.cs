@@ -126,8 +126,9 @@ namespace SqlServerStandIn
                 sql = "update " + from.Groups[1].Value + " " + from.Groups[2].Value + " set " + sql.Substring(update.Length, from.Index - update.Length)
                     + " where" + sql.Substring(from.Index + from.Length);
             }
-            Match orderBy = OrderBy.Match(Mask(sql));
-            if (Union.IsMatch(Mask(sql)) && orderBy.Success) sql = sql.Substring(0, orderBy.Index) + Qualifier.Replace(sql.Substring(orderBy.Index), "$1");
+            string mask = Mask(sql);
+            Match orderBy = OrderBy.Match(mask);
+            if (Union.IsMatch(mask) && orderBy.Success) sql = sql.Substring(0, orderBy.Index) + Qualifier.Replace(sql.Substring(orderBy.Index), "$1");
             return sql;
         }
 
