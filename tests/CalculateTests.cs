@@ -84,6 +84,7 @@ namespace FenlaLix.KQ.Tests
             Assert.Equal(new[] { "2026-03-02  0", "2026-03-04 0 0", "2026-03-06  0", "2026-03-07 1 1", "2026-03-08 2 0", "2026-03-09 3 0" },
                 Rows("select convert(varchar(10),FDate,120),isnull(FHolidayType,''),isnull(G_qkcs,0) from kqResult where FEmpId=@p0 order by FDate", emp)
                     .Select(r => string.Join(" ", r.ItemArray)));
+            Assert.Equal("三", Rows("select FDayType from kqResult where FEmpId=@p0 and FDate='2026-03-04'", emp)[0][0]);
         }
 
         [Fact]
@@ -143,13 +144,19 @@ namespace FenlaLix.KQ.Tests
             const string emp = "T05";
             Fresh(emp);
             Scheduled(emp, new DateTime(2026, 6, 2));
-            Sql("insert into kqCalculate_Temp_kqResult(FEmpId,FDate,FCreator) values(@p0,'2026-06-02',@p0)", emp);
+            Sql("update kqPaiBan set WS3='A' where FEmpId=@p0", emp);
+            Sql("insert into kqCalculate_Temp_kqResult(FEmpId,FDate,FCreator) values(@p0,'2026-06-02',@p0),(@p0,'2026-06-03',@p0)", emp);
             Shift(emp, "2026-06-02", 1, "08:00:00", "12:00:00");
             Shift(emp, "2026-06-02", 2, "13:00:00", "17:00:00");
             Shift(emp, "2026-06-02", 3, "18:30:00", "20:00:00");
             Shift(emp, "2026-06-02", 4, "20:30:00", "22:00:00");
+            Shift(emp, "2026-06-03", 1, "09:00:00", "18:00:00");
 
-            Assert.Contains("2026-06-02  间隔: 60, 90, 30", Calculate(emp, new DateTime(2026, 6, 2), new DateTime(2026, 6, 2)));
+            string text = Calculate(emp, new DateTime(2026, 6, 2), new DateTime(2026, 6, 3));
+
+            Assert.Contains("2026-06-02  间隔: 60, 90, 30", text);
+            // A day with one shift shows no intervals, whatever the day before had.
+            Assert.Contains("2026-06-03  间隔: 0, 0, 0", text);
         }
 
         [Fact]

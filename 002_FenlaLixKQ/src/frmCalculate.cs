@@ -53,6 +53,7 @@ namespace FenlaLix.KQ
                 if (row["FIfCalculate"].ToString().Trim() == "1")
                 {
                     tempDate = row["FDate"].ToString().Trim();
+                    FJcsjTime1 = FJcsjTime2 = FJcsjTime3 = FIfJcsjFd1 = FIfJcsjFd2 = FIfJcsjFd3 = 0;
                     getFJcsjTime(strFEmpId, tempDate, FCreator);
                     temp_FDateTime_kqSource_FJcsj(strFEmpId, tempDate, FCreator);
                     txtResult.AppendText(tempDate + "  间隔: " + FJcsjTime1 + ", " + FJcsjTime2 + ", " + FJcsjTime3 + Environment.NewLine

@@ -42,10 +42,11 @@ namespace SqlServerStandIn
 
         // Pooling resets the session, so SQL Server's lenient conversions are set on every open:
         // '' into an int column becomes 0, and a backslash in a literal is an ordinary character.
+        // Day names are Chinese, as the program's SQL Server gives them (星期一…星期日).
         public override void Open()
         {
             Inner.Open();
-            new MySqlCommand("set session sql_mode='NO_ENGINE_SUBSTITUTION,NO_BACKSLASH_ESCAPES'", Inner).ExecuteNonQuery();
+            new MySqlCommand("set session sql_mode='NO_ENGINE_SUBSTITUTION,NO_BACKSLASH_ESCAPES', lc_time_names='zh_CN'", Inner).ExecuteNonQuery();
         }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
