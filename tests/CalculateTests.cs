@@ -171,8 +171,26 @@ namespace FenlaLix.KQ.Tests
             Sql("insert into kqSource(FId,FEmpId,FDateTime) values(1,@p0,'2026-06-03 07:50:00'),(2,@p0,'2026-06-03 07:55:00'),"
                 + "(3,@p0,'2026-06-03 17:05:00'),(4,@p0,'2026-06-03 17:30:00')", emp);
 
-            Assert.Contains("班次1: " + new DateTime(2026, 6, 3, 7, 50, 0) + " - " + new DateTime(2026, 6, 3, 17, 5, 0),
-                Calculate(emp, new DateTime(2026, 6, 3), new DateTime(2026, 6, 3)));
+            // 06-04: three shifts, the gap after shift 1 split (FIfJcsjFd on shift 2's row), the gap after shift 2 not.
+            Sql("update kqPaiBan set WS4='A' where FEmpId=@p0", emp);
+            Sql("insert into kqCalculate_Temp_kqResult(FEmpId,FDate,FCreator) values(@p0,'2026-06-04',@p0)", emp);
+            string[][] shifts = { new[] { "08:00", "10:00", "07:30", "08:30", "09:50", "10:15", "0" },
+                new[] { "10:30", "12:30", "10:20", "10:50", "12:20", "13:00", "1" }, new[] { "13:30", "15:30", "13:00", "14:00", "15:20", "16:30", "0" } };
+            for (int i = 0; i < shifts.Length; i++)
+            {
+                Shift(emp, "2026-06-04", i + 1, shifts[i][0] + ":00", shifts[i][1] + ":00", ",FSbMinTime,FSbMaxTime,FXbMinTime,FXbMaxTime,FIfJcsjFd",
+                    "2026-06-04 " + shifts[i][2] + ":00", "2026-06-04 " + shifts[i][3] + ":00", "2026-06-04 " + shifts[i][4] + ":00", "2026-06-04 " + shifts[i][5] + ":00", shifts[i][6]);
+            }
+            Sql("insert into kqSource(FId,FEmpId,FDateTime) values(5,@p0,'2026-06-04 07:55:00'),(6,@p0,'2026-06-04 10:02:00'),(7,@p0,'2026-06-04 10:25:00'),"
+                + "(8,@p0,'2026-06-04 12:25:00'),(9,@p0,'2026-06-04 12:45:00'),(10,@p0,'2026-06-04 13:25:00')", emp);
+
+            string text = Calculate(emp, new DateTime(2026, 6, 3), new DateTime(2026, 6, 4));
+
+            Assert.Contains("班次1: " + new DateTime(2026, 6, 3, 7, 50, 0) + " - " + new DateTime(2026, 6, 3, 17, 5, 0), text);
+            // The gap after shift 2 is not split, so its clock-out is the first punch from its end (12:45), not the first in its window (12:25).
+            // Shift 3, with no punch in its clock-out window, keeps none of shift 2's.
+            Assert.Contains("班次2:  - " + new DateTime(2026, 6, 4, 12, 45, 0) + Environment.NewLine, text);
+            Assert.Contains("班次3: " + new DateTime(2026, 6, 4, 13, 25, 0) + " - " + Environment.NewLine, text);
         }
 
         // Each shift's segments as kqPaiBanResult_New wrote them: W work, Q leave, start-end:minutes.

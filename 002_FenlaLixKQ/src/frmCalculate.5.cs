@@ -102,6 +102,7 @@ namespace FenlaLix.KQ
 
                 for (int iCalculate = 0; iCalculate < dsCalculate.Tables[0].Rows.Count; iCalculate++)
                 {
+                    strbq_SbTime_jsq = strbq_XbTime_jsq = "";
                     strFDateTime = dsCalculate.Tables[0].Rows[iCalculate]["FDateTime"].ToString().Trim();
                     strWS = dsCalculate.Tables[0].Rows[iCalculate]["WS"].ToString().Trim();
 
@@ -841,7 +842,7 @@ namespace FenlaLix.KQ
 
                             
                             }
-                            else if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
@@ -849,7 +850,7 @@ namespace FenlaLix.KQ
 
                                    
                             }
-                            else if (strFBanCiXh == "3" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
@@ -910,7 +911,7 @@ namespace FenlaLix.KQ
 
                             
                             }
-                            else if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
@@ -918,7 +919,7 @@ namespace FenlaLix.KQ
 
                             
                             }
-                            else if (strFBanCiXh == "3" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
@@ -979,7 +980,7 @@ namespace FenlaLix.KQ
 
                               
                             }
-                            else if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
@@ -987,7 +988,7 @@ namespace FenlaLix.KQ
 
                               
                             }
-                            else if (strFBanCiXh == "3" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
@@ -1058,7 +1059,7 @@ namespace FenlaLix.KQ
                                
 
                             }
-                            else if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
@@ -1066,7 +1067,7 @@ namespace FenlaLix.KQ
 
                                 
                             }
-                            else if (strFBanCiXh == "3" && FIfJcsjFd1 == 1)
+                            else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
                                      + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
