@@ -174,13 +174,10 @@ namespace FenlaLix.KQ.Tests
             // 06-04: three shifts, the gap after shift 1 split (FIfJcsjFd on shift 2's row), the gap after shift 2 not.
             Sql("update kqPaiBan set WS4='A' where FEmpId=@p0", emp);
             Sql("insert into kqCalculate_Temp_kqResult(FEmpId,FDate,FCreator) values(@p0,'2026-06-04',@p0)", emp);
-            string[][] shifts = { new[] { "08:00", "10:00", "07:30", "08:30", "09:50", "10:15", "0" },
-                new[] { "10:30", "12:30", "10:20", "10:50", "12:20", "13:00", "1" }, new[] { "13:30", "15:30", "13:00", "14:00", "15:20", "16:30", "0" } };
-            for (int i = 0; i < shifts.Length; i++)
-            {
-                Shift(emp, "2026-06-04", i + 1, shifts[i][0] + ":00", shifts[i][1] + ":00", ",FSbMinTime,FSbMaxTime,FXbMinTime,FXbMaxTime,FIfJcsjFd",
-                    "2026-06-04 " + shifts[i][2] + ":00", "2026-06-04 " + shifts[i][3] + ":00", "2026-06-04 " + shifts[i][4] + ":00", "2026-06-04 " + shifts[i][5] + ":00", shifts[i][6]);
-            }
+            const string windows = ",FSbMinTime,FSbMaxTime,FXbMinTime,FXbMaxTime,FIfJcsjFd";
+            Shift(emp, "2026-06-04", 1, "08:00:00", "10:00:00", windows, "2026-06-04 07:30:00", "2026-06-04 08:30:00", "2026-06-04 09:50:00", "2026-06-04 10:15:00", 0);
+            Shift(emp, "2026-06-04", 2, "10:30:00", "12:30:00", windows, "2026-06-04 10:20:00", "2026-06-04 10:50:00", "2026-06-04 12:20:00", "2026-06-04 13:00:00", 1);
+            Shift(emp, "2026-06-04", 3, "13:30:00", "15:30:00", windows, "2026-06-04 13:00:00", "2026-06-04 14:00:00", "2026-06-04 15:20:00", "2026-06-04 16:30:00", 0);
             Sql("insert into kqSource(FId,FEmpId,FDateTime) values(5,@p0,'2026-06-04 07:55:00'),(6,@p0,'2026-06-04 10:02:00'),(7,@p0,'2026-06-04 10:25:00'),"
                 + "(8,@p0,'2026-06-04 12:25:00'),(9,@p0,'2026-06-04 12:45:00'),(10,@p0,'2026-06-04 13:25:00')", emp);
 
