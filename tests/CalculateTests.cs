@@ -188,6 +188,19 @@ namespace FenlaLix.KQ.Tests
             // Shift 3, with no punch in its clock-out window, keeps none of shift 2's.
             Assert.Contains("班次2:  - " + new DateTime(2026, 6, 4, 12, 45, 0) + Environment.NewLine, text);
             Assert.Contains("班次3: " + new DateTime(2026, 6, 4, 13, 25, 0) + " - " + Environment.NewLine, text);
+
+            // An employee code with a quote in it, which is here the creator too, finds its punches the same way.
+            // Shift 2, with no punch in its clock-in window, keeps none of shift 1's.
+            const string quoted = "T06'Q";
+            Fresh(quoted);
+            Scheduled(quoted, new DateTime(2026, 6, 3));
+            Sql("insert into kqCalculate_Temp_kqResult(FEmpId,FDate,FCreator) values(@p0,'2026-06-03',@p0)", quoted);
+            Shift(quoted, "2026-06-03", 1, "08:00:00", "12:00:00");
+            Shift(quoted, "2026-06-03", 2, "14:00:00", "18:00:00");
+            Sql("insert into kqSource(FId,FEmpId,FDateTime) values(11,@p0,'2026-06-03 07:50:00'),(12,@p0,'2026-06-03 12:05:00'),(13,@p0,'2026-06-03 18:05:00')", quoted);
+            text = Calculate(quoted, new DateTime(2026, 6, 3), new DateTime(2026, 6, 3));
+            Assert.Contains("班次1: " + new DateTime(2026, 6, 3, 7, 50, 0) + " - " + new DateTime(2026, 6, 3, 12, 5, 0), text);
+            Assert.Contains("班次2:  - " + new DateTime(2026, 6, 3, 18, 5, 0) + Environment.NewLine, text);
         }
 
         // Each shift's segments as kqPaiBanResult_New wrote them: W work, Q leave, start-end:minutes.

@@ -83,10 +83,10 @@ namespace FenlaLix.KQ
                                 + "     from kqCalculate_Temp_kqPaiBanResult_New A " +
                                 " left join kqCalculate_Temp_kqResult B " +
                                 "    on A.FEmpId=B.FEmpId and A.FDateTime=B.FDate " +
-                                "    where  isnull(A.FIfQQ,0)=0   and B.FEmpId='" + strFEmpId.ToString().Trim() + "'  and B.FDate= '" + tempDate.ToString().Trim() + "'    "
-                                + "     and  A.FCreator='" + FCreator.ToString().Trim() + "'  and B.FCreator='" + FCreator.ToString().Trim() + "'   "
+                                "    where  isnull(A.FIfQQ,0)=0   and B.FEmpId=@p0  and B.FDate= '" + tempDate.ToString().Trim() + "'    "
+                                + "     and  A.FCreator=@p1  and B.FCreator=@p1   "
                                 + "   order by  A.FBanCiXh,A.FSbTime  ";
-            DataSet dsCalculate = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+            DataSet dsCalculate = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
             if (dsCalculate.Tables[0].Rows.Count > 0)
             {
                 temp_FDateTime_kqSource_FB1SbTime = "";
@@ -238,11 +238,11 @@ namespace FenlaLix.KQ
 
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                        + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                        + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_SbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -251,22 +251,22 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                          + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                          + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -275,22 +275,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "3" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -299,22 +299,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "4" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -324,8 +324,8 @@ namespace FenlaLix.KQ
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                          + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                          + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                             }
                              
@@ -358,11 +358,11 @@ namespace FenlaLix.KQ
 
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_SbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -372,22 +372,22 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                         + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                         + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -395,22 +395,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "3" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -419,22 +419,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "4" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -444,8 +444,8 @@ namespace FenlaLix.KQ
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                          + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                          + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                          + "' and  '" + strFSbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                             }
                             #endregion
@@ -472,11 +472,11 @@ namespace FenlaLix.KQ
                             } 
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                        + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                        + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_SbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -486,22 +486,22 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                         + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                         + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -509,22 +509,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "3" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -533,22 +533,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "4" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -558,8 +558,8 @@ namespace FenlaLix.KQ
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                          + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
-                                          + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                          + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime.ToString().Trim()
+                                          + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                             }
                             #endregion
@@ -597,11 +597,11 @@ namespace FenlaLix.KQ
                              
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_SbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -611,22 +611,22 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "2" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                         + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                         + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -634,22 +634,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "3" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -658,22 +658,22 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "4" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select    FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
-                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                                DataSet dsTs = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                                 if (dsTs.Tables[0].Rows.Count >= 2)
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                                 }
                                 else
                                 {
                                     strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                           + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'  and 1=0   order by A.FDateTime desc ";
+                                           + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                           + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1  and 1=0   order by A.FDateTime desc ";
 
                                     strbq_SbTime_jsq = "";
                                 }
@@ -683,8 +683,8 @@ namespace FenlaLix.KQ
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                          + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
-                                          + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime desc ";
+                                          + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFSbMinTime_Black.ToString().Trim()
+                                          + "' and  '" + strFSbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime desc ";
 
                             }
                             #endregion 
@@ -696,7 +696,7 @@ namespace FenlaLix.KQ
 
  
  
-                        DataSet dsTemp_FDateTime_kqSource_Sb = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                        DataSet dsTemp_FDateTime_kqSource_Sb = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                         if (dsTemp_FDateTime_kqSource_Sb.Tables[0].Rows.Count > 0)
                         {
 
@@ -823,11 +823,11 @@ namespace FenlaLix.KQ
                             }
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime  ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime  ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_XbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -837,24 +837,24 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "1" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                         + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                         + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                             
                             }
                             else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                    
                             }
                             else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                   
                             }
@@ -862,8 +862,8 @@ namespace FenlaLix.KQ
                             else 
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
                             
                                  
                             }
@@ -892,11 +892,11 @@ namespace FenlaLix.KQ
                             }
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime  ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime  ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_XbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -906,24 +906,24 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "1" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                         + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                         + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                             
                             }
                             else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                             
                             }
                             else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                  
                             }
@@ -931,8 +931,8 @@ namespace FenlaLix.KQ
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                    
                             }
@@ -961,11 +961,11 @@ namespace FenlaLix.KQ
                             }
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime  ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime  ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_XbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -975,32 +975,32 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "1" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                         + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                         + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                               
                             }
                             else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                               
                             }
                             else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                
                             }
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                             
                             }
@@ -1039,11 +1039,11 @@ namespace FenlaLix.KQ
                             }
 
                             strSqlPublic = "  select top 1 FDateTime   from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime  ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime  ";
 
 
-                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                            DataSet dsTemp_FDateTime_kqSource = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                             if (dsTemp_FDateTime_kqSource.Tables[0].Rows.Count > 0)
                             {
                                 strbq_XbTime_jsq = dsTemp_FDateTime_kqSource.Tables[0].Rows[0]["FDateTime"].ToString().Trim();
@@ -1053,8 +1053,8 @@ namespace FenlaLix.KQ
                             if (strFBanCiXh == "1" && FIfJcsjFd1 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                         + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                         + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                         + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                         + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                
 
@@ -1062,24 +1062,24 @@ namespace FenlaLix.KQ
                             else if (strFBanCiXh == "2" && FIfJcsjFd2 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                 
                             }
                             else if (strFBanCiXh == "3" && FIfJcsjFd3 == 1)
                             {
                                 strSqlPublic = "  select top 1  FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                     + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                     + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                     + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                
                             }
                             else
                             {
                                 strSqlPublic = "  select FId,FEmpId,FDateTime,isSource     from kqCalculate_Temp_kqSource A "
-                                        + "    where  A.FEmpId='" + strFEmpId.ToString().Trim() + "'  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
-                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator='" + FCreator.ToString().Trim() + "'   order by A.FDateTime   ";
+                                        + "    where  A.FEmpId=@p0  and A.FDateTime between '" + strFXbMinTime_Black.ToString().Trim()
+                                        + "' and  '" + strFXbMaxTime_Black.ToString().Trim() + "'      and A.FCreator=@p1   order by A.FDateTime   ";
 
                                
                             }
@@ -1090,7 +1090,7 @@ namespace FenlaLix.KQ
                             #endregion
                         } 
 
-                        DataSet dsTemp_FDateTime_kqSource_Sb = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic);
+                        DataSet dsTemp_FDateTime_kqSource_Sb = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(), CommandType.Text, strSqlPublic, strFEmpId.ToString().Trim(), FCreator.ToString().Trim());
                         if (dsTemp_FDateTime_kqSource_Sb.Tables[0].Rows.Count > 0)
                         {
 
