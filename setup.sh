@@ -15,4 +15,4 @@ mariadb -e "create database if not exists kq;
   create user if not exists 'kq'@'localhost' identified by 'kq';
   create user if not exists 'kq'@'127.0.0.1' identified by 'kq';
   grant all on kq.* to 'kq'@'localhost', 'kq'@'127.0.0.1';"
-mariadb kq -e "select 1 from kqSource limit 0" >/dev/null 2>&1 || mariadb kq < 002_FenlaLixKQ/schema.sql
+mariadb kq -e "select 1 from kqSource limit 0" >/dev/null 2>&1 || mariadb kq < FenlaLix.KQ/schema.sql
