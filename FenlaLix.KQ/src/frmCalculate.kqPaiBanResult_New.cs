@@ -14,9 +14,9 @@ namespace FenlaLix.KQ {
 			// Each column value gets its own string variable. A letter name maps to a column only
 			// through the assignments in the row loop below, so check those before reusing or
 			// reordering a name.
-			int a;
-			string e;
-			System.Data.DataSet f;
+			int iDay;
+			string strSqlDay;
+			System.Data.DataSet dsDay;
 			string g;
 			string h;
 			string i;
@@ -73,9 +73,9 @@ namespace FenlaLix.KQ {
 			string bh;
 			string bi;
 			string bj;
-			System.Data.DataSet bk;
-			int bl;
-			string bn;
+			System.Data.DataSet dsPaiBanResult;
+			int iRow;
+			string strErrorMsg;
 			try
 			{
 				// strSqlPublic is a field, not a local. After a failure it still holds the last
@@ -86,28 +86,28 @@ namespace FenlaLix.KQ {
 				// double their quotes a second time.
 				FCreator = EscapeSqlLiteral(FCreator);
 				FCreateDate = EscapeSqlLiteral(FCreateDate);
-				// The bound is inclusive, so iDays + 1 days are processed: iDays 6 gives a = 0..6,
-				// seven days. a is also the row index into DateSet_kqCalculateCondition.
-				for (a=0; a <= iDays; a++)
+				// The bound is inclusive, so iDays + 1 days are processed: iDays 6 gives iDay = 0..6,
+				// seven days. iDay is also the row index into DateSet_kqCalculateCondition.
+				for (iDay=0; iDay <= iDays; iDay++)
 				{
 					
-					// SQL Server adds a days to strdate0, and style 120 cut to 10 characters gives
+					// SQL Server adds iDay days to strdate0, and style 120 cut to 10 characters gives
 					// yyyy-mm-dd, the form compared with FDate and FDateTime below. strdate0 must
 					// parse as a SQL Server date; otherwise this query throws and the catch ends
 					// the whole run.
-					e = " select convert(varchar(10),convert(datetime,dateadd(dd," + a + ",'" + EscapeSqlLiteral(strdate0.ToString().Trim()) + "'),120),120)   FCurrentDay,   convert(varchar(10),convert(datetime,dateadd(dd," + a + "+1,'" + EscapeSqlLiteral(strdate0.ToString().Trim()) + "'),120),120)   FCurrentTomorrow  ";
-					f = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(),System.Data.CommandType.Text, e);
+					strSqlDay = " select convert(varchar(10),convert(datetime,dateadd(dd," + iDay + ",'" + EscapeSqlLiteral(strdate0.ToString().Trim()) + "'),120),120)   FCurrentDay,   convert(varchar(10),convert(datetime,dateadd(dd," + iDay + "+1,'" + EscapeSqlLiteral(strdate0.ToString().Trim()) + "'),120),120)   FCurrentTomorrow  ";
+					dsDay = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(),System.Data.CommandType.Text, strSqlDay);
 					// A SELECT without FROM returns one row. If it returned none, tempDate would
 					// keep the previous day's value and the rest of this pass would use that day.
-					if (f.Tables[0].Rows.Count > 0)
+					if (dsDay.Tables[0].Rows.Count > 0)
 					{
-						tempDate = f.Tables[0].Rows[0]["FCurrentDay"].ToString().Trim();
+						tempDate = dsDay.Tables[0].Rows[0]["FCurrentDay"].ToString().Trim();
 					}
-					// Row a of DateSet_kqCalculateCondition must be this employee's row for day a.
+					// Row iDay of DateSet_kqCalculateCondition must be this employee's row for day iDay.
 					// A row for another date or employee, or FIfCalculate other than 1, skips the
 					// day. If the table has fewer than iDays + 1 rows, or FIfCalculate is not an
 					// integer, an exception is thrown and the catch stops all remaining days.
-					if (DateSet_kqCalculateCondition.Tables[0].Rows[a]["FDate"].ToString().Trim() == tempDate.ToString().Trim() && DateSet_kqCalculateCondition.Tables[0].Rows[a]["FEmpId"].ToString().Trim() == strFEmpId.ToString().Trim() && System.Convert.ToInt32(DateSet_kqCalculateCondition.Tables[0].Rows[a]["FIfCalculate"].ToString().Trim()) == 1)
+					if (DateSet_kqCalculateCondition.Tables[0].Rows[iDay]["FDate"].ToString().Trim() == tempDate.ToString().Trim() && DateSet_kqCalculateCondition.Tables[0].Rows[iDay]["FEmpId"].ToString().Trim() == strFEmpId.ToString().Trim() && System.Convert.ToInt32(DateSet_kqCalculateCondition.Tables[0].Rows[iDay]["FIfCalculate"].ToString().Trim()) == 1)
 					{
 						
 						g = "";
@@ -173,81 +173,81 @@ namespace FenlaLix.KQ {
 						// from the leave columns and never copies them. FCreator is concatenated
 						// without a second escape because it was escaped at entry.
 						strSqlPublic = "  select FEmpId,FDateTime,WS,FBanCiXh,FIfQQ=convert(int,null),FQQNo=convert(varchar(10),null),FQQType=convert(varchar(20),null),FSbTime,FSbMinTime,FSbMaxTime,      FXbTime,FXbMinTime,FXbMaxTime,FZsj,FIfSbNotDk, FIfXbNotDk,FIfPunch,Fbcjbqq, Fbcjbqq_LieBie, FBillNo,FEntryId,    FIfKg,FIfTqjb,FTqJbMaxSj,FIfChiDao,FIfZaoTui,FIfTcjb,FTcJbMaxSj,FJiaBan,FSjSj,      FIfJbkh,FIfJbkq,FXiuXi,FXxTime,FIfJcsjJjb,FIfJcsjFd,FIfJcsjOverStandardTimeBjjb,FJcsj,FFdMinTime,FFdMaxTime,FIfJbkq_DiaoBan,FIfTxkq_DiaoBan,QQStartTime,QQEndTime,QQNo,QQType,       QQStartTime2,QQEndTime2,QQNo2,QQType2,QQStartTime3,QQEndTime3,QQNo3,QQType3    from kqCalculate_Temp_kqPaiBanResult          where  (Fbcjbqq='bc' or Fbcjbqq='jb') and FEmpId='" + EscapeSqlLiteral(strFEmpId.ToString().Trim()) + "'  and FDateTime='" + EscapeSqlLiteral(tempDate.ToString().Trim()) + "'    and FCreator='" + FCreator.ToString().Trim() + "'   ";
-						bk = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(),System.Data.CommandType.Text, strSqlPublic);
+						dsPaiBanResult = SqlRobinHelp.ExecuteDataset(SqlRobinHelp.connection(),System.Data.CommandType.Text, strSqlPublic);
 						// With no matching row nothing is written for this day, and the day is
 						// still treated as handled.
-						if (bk.Tables[0].Rows.Count > 0)
+						if (dsPaiBanResult.Tables[0].Rows.Count > 0)
 						{
 							// Each shift or overtime row of the day is split on its own. Two rows
 							// on the same day produce two independent sets of segments, even if
 							// they overlap.
-							for (bl=0; bl < bk.Tables[0].Rows.Count; bl++)
+							for (iRow=0; iRow < dsPaiBanResult.Tables[0].Rows.Count; iRow++)
 							{
 								
 								// Every value is escaped because it goes back into a quoted
 								// literal. DBNull.ToString() gives an empty string, so a NULL
 								// column is inserted as an empty literal, not as NULL.
-								g = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FEmpId"].ToString().Trim());
-								h = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FDateTime"].ToString().Trim());
-								i = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["WS"].ToString().Trim());
-								j = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FBanCiXh"].ToString().Trim());
-								k = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfQQ"].ToString().Trim());
-								l = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FQQNo"].ToString().Trim());
-								m = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FQQType"].ToString().Trim());
-								n = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FSbTime"].ToString().Trim());
-								o = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FSbMinTime"].ToString().Trim());
-								p = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FSbMaxTime"].ToString().Trim());
-								q = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FXbTime"].ToString().Trim());
-								r = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FXbMinTime"].ToString().Trim());
-								s = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FXbMaxTime"].ToString().Trim());
-								t = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FZsj"].ToString().Trim());
-								u = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfSbNotDk"].ToString().Trim());
-								v = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfXbNotDk"].ToString().Trim());
-								w = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfPunch"].ToString().Trim());
-								x = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["Fbcjbqq"].ToString().Trim());
-								y = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["Fbcjbqq_LieBie"].ToString().Trim());
-								z = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FBillNo"].ToString().Trim());
-								aa = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FEntryId"].ToString().Trim());
-								ab = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfKg"].ToString().Trim());
-								ac = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfTqjb"].ToString().Trim());
-								ad = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FTqJbMaxSj"].ToString().Trim());
-								ae = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfChiDao"].ToString().Trim());
-								af = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfZaoTui"].ToString().Trim());
-								ag = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfTcjb"].ToString().Trim());
-								ah = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FTcJbMaxSj"].ToString().Trim());
-								ai = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FJiaBan"].ToString().Trim());
-								aj = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FSjSj"].ToString().Trim());
-								ak = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJbkh"].ToString().Trim());
-								al = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJbkq"].ToString().Trim());
-								am = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FXiuXi"].ToString().Trim());
-								an = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FXxTime"].ToString().Trim());
+								g = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FEmpId"].ToString().Trim());
+								h = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FDateTime"].ToString().Trim());
+								i = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["WS"].ToString().Trim());
+								j = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FBanCiXh"].ToString().Trim());
+								k = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfQQ"].ToString().Trim());
+								l = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FQQNo"].ToString().Trim());
+								m = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FQQType"].ToString().Trim());
+								n = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FSbTime"].ToString().Trim());
+								o = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FSbMinTime"].ToString().Trim());
+								p = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FSbMaxTime"].ToString().Trim());
+								q = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FXbTime"].ToString().Trim());
+								r = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FXbMinTime"].ToString().Trim());
+								s = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FXbMaxTime"].ToString().Trim());
+								t = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FZsj"].ToString().Trim());
+								u = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfSbNotDk"].ToString().Trim());
+								v = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfXbNotDk"].ToString().Trim());
+								w = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfPunch"].ToString().Trim());
+								x = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["Fbcjbqq"].ToString().Trim());
+								y = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["Fbcjbqq_LieBie"].ToString().Trim());
+								z = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FBillNo"].ToString().Trim());
+								aa = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FEntryId"].ToString().Trim());
+								ab = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfKg"].ToString().Trim());
+								ac = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfTqjb"].ToString().Trim());
+								ad = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FTqJbMaxSj"].ToString().Trim());
+								ae = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfChiDao"].ToString().Trim());
+								af = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfZaoTui"].ToString().Trim());
+								ag = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfTcjb"].ToString().Trim());
+								ah = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FTcJbMaxSj"].ToString().Trim());
+								ai = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FJiaBan"].ToString().Trim());
+								aj = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FSjSj"].ToString().Trim());
+								ak = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJbkh"].ToString().Trim());
+								al = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJbkq"].ToString().Trim());
+								am = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FXiuXi"].ToString().Trim());
+								an = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FXxTime"].ToString().Trim());
 								// ap holds FIfJcsjJjb and ao holds FIfJcsjFd, the reverse of the
 								// letter order. Every insert lists ap before ao to match its
 								// column list, so the two must be changed together.
-								ap = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJcsjJjb"].ToString().Trim());
-								ao = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJcsjFd"].ToString().Trim());
-								aq = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJcsjOverStandardTimeBjjb"].ToString().Trim());
-								ar = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FJcsj"].ToString().Trim());
-								@as = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FFdMinTime"].ToString().Trim());
-								at = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FFdMaxTime"].ToString().Trim());
-								au = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfJbkq_DiaoBan"].ToString().Trim());
-								av = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["FIfTxkq_DiaoBan"].ToString().Trim());
+								ap = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJcsjJjb"].ToString().Trim());
+								ao = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJcsjFd"].ToString().Trim());
+								aq = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJcsjOverStandardTimeBjjb"].ToString().Trim());
+								ar = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FJcsj"].ToString().Trim());
+								@as = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FFdMinTime"].ToString().Trim());
+								at = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FFdMaxTime"].ToString().Trim());
+								au = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfJbkq_DiaoBan"].ToString().Trim());
+								av = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["FIfTxkq_DiaoBan"].ToString().Trim());
 								// aw/ax are the first leave's start and end, ba/bb the second's,
 								// and be/bf the third's. An empty start time means that leave is
 								// absent. The branches below test only the start times, so a leave
 								// with a start but no end counts as present.
-								aw = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQStartTime"].ToString().Trim());
-								ax = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQEndTime"].ToString().Trim());
-								ay = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQNo"].ToString().Trim());
-								az = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQType"].ToString().Trim());
-								ba = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQStartTime2"].ToString().Trim());
-								bb = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQEndTime2"].ToString().Trim());
-								bc = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQNo2"].ToString().Trim());
-								bd = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQType2"].ToString().Trim());
-								be = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQStartTime3"].ToString().Trim());
-								bf = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQEndTime3"].ToString().Trim());
-								bg = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQNo3"].ToString().Trim());
-								bh = EscapeSqlLiteral(bk.Tables[0].Rows[bl]["QQType3"].ToString().Trim());
+								aw = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQStartTime"].ToString().Trim());
+								ax = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQEndTime"].ToString().Trim());
+								ay = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQNo"].ToString().Trim());
+								az = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQType"].ToString().Trim());
+								ba = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQStartTime2"].ToString().Trim());
+								bb = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQEndTime2"].ToString().Trim());
+								bc = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQNo2"].ToString().Trim());
+								bd = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQType2"].ToString().Trim());
+								be = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQStartTime3"].ToString().Trim());
+								bf = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQEndTime3"].ToString().Trim());
+								bg = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQNo3"].ToString().Trim());
+								bh = EscapeSqlLiteral(dsPaiBanResult.Tables[0].Rows[iRow]["QQType3"].ToString().Trim());
 								// No leave on this row: it is copied with FIfQQ 0. FQQNo and
 								// FQQType are left out of the column list, and the original
 								// FJiaBan (ai) and FZsj (t) are kept, not recomputed.
@@ -574,16 +574,16 @@ namespace FenlaLix.KQ {
 					}
 				}
 			}
-			catch (System.Exception bm)
+			catch (System.Exception err)
 			{
 				// Any exception ends the remaining rows and days for this employee. Examples are
 				// an unparsable date, a short condition table, a non-numeric FIfCalculate or a
 				// failed insert. Rows inserted before it stay. The error is logged with the stack
 				// trace and message under G_UserId, and the method then returns normally, so the
 				// caller sees no exception.
-				bn = "";
-				bn = (bm.StackTrace.ToString() + "  ; " + bm.Message.ToString());
-				GlobalVar.writeReturnErrorCode(bn, GlobalVar.G_UserId);
+				strErrorMsg = "";
+				strErrorMsg = (err.StackTrace.ToString() + "  ; " + err.Message.ToString());
+				GlobalVar.writeReturnErrorCode(strErrorMsg, GlobalVar.G_UserId);
 			}
 
 		}
