@@ -44,8 +44,8 @@ namespace FenlaLix.KQ
 
 					
 
-					int k=0;
-					int j=0;
+					int iFLockStatus=0;
+					int iIfKqResult=0;
 					
 
 					strSqlPublic="    select top 1  isnull(FLockStatus,0)  FLockStatus "
@@ -59,19 +59,19 @@ namespace FenlaLix.KQ
 					{
 						 if(objset1.Tables[0].Rows[0]["FLockStatus"].ToString().Trim()=="1")
 						 {
-							k=1;
+							iFLockStatus=1;
 						 }
 						 else
 						 {
-							k=0;
+							iFLockStatus=0;
 						 }
-						j=1;
+						iIfKqResult=1;
 
 					}
 
 					else
 					{
-						j=0;
+						iIfKqResult=0;
 					}
 
 					int Qx=0;
@@ -132,7 +132,7 @@ namespace FenlaLix.KQ
 					}
 
 					
-					if(k>0)
+					if(iFLockStatus>0)
 					{
 						FIfkqCalculateCondition=0;
 						strSqlPublic="  insert into kqCalculate_Temp_CalculateCondition(FDate,FEmpId,FIfCalculate,FCreator,FCreateDate)\t "
@@ -144,7 +144,7 @@ namespace FenlaLix.KQ
 						
 					}
 
-					else if (k==0 && j==1 & Qx==0 &FQK==0)
+					else if (iFLockStatus==0 && iIfKqResult==1 & Qx==0 &FQK==0)
 					{
 						//假日
 						FIfkqCalculateCondition=0;
@@ -154,7 +154,7 @@ namespace FenlaLix.KQ
 
 						SqlRobinHelp.ExecuteNonQuery(SqlRobinHelp.connection(),CommandType.Text,strSqlPublic);
 					}
-					else if (k==0 && j==0 &Qx==0 &FQK==0)
+					else if (iFLockStatus==0 && iIfKqResult==0 &Qx==0 &FQK==0)
 					{
 						//假日
 
@@ -257,7 +257,7 @@ namespace FenlaLix.KQ
 		/// <param name="FCreator"></param>
 		private void getFJcsjTime(string strFEmpId,string strtempDate,string FCreator)
 		{
-			string aa="";
+			string strPrevFBanCiXh="";
 
 			strFEmpId=strFEmpId.Replace("'","''");
 			FCreator=FCreator.Replace("'","''");
@@ -305,7 +305,7 @@ namespace FenlaLix.KQ
 				{
 					if(objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim()=="1" )
 					{
-						if(aa.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
+						if(strPrevFBanCiXh.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
 						{
 							tempSb=objsetFFdMaxTime.Tables[0].Rows[i]["FSbTime"].ToString().Trim();
 						}
@@ -315,7 +315,7 @@ namespace FenlaLix.KQ
 
 					if(objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim()=="2" )
 					{
-						if(aa.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
+						if(strPrevFBanCiXh.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
 						{
 							tempSb2=objsetFFdMaxTime.Tables[0].Rows[i]["FSbTime"].ToString().Trim();
 						}
@@ -325,7 +325,7 @@ namespace FenlaLix.KQ
 
 					if(objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim()=="3" )
 					{
-						if(aa.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
+						if(strPrevFBanCiXh.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
 						{
 							tempSb3=objsetFFdMaxTime.Tables[0].Rows[i]["FSbTime"].ToString().Trim();
 						}
@@ -335,7 +335,7 @@ namespace FenlaLix.KQ
 
 					if(objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim()=="4" )
 					{
-						if(aa.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
+						if(strPrevFBanCiXh.ToString().Trim()!=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim())
 						{
 							tempSb4=objsetFFdMaxTime.Tables[0].Rows[i]["FSbTime"].ToString().Trim();
 						}
@@ -394,7 +394,7 @@ namespace FenlaLix.KQ
 						}
 					}
 
-					aa=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim();
+					strPrevFBanCiXh=objsetFFdMaxTime.Tables[0].Rows[i]["FBanCiXh"].ToString().Trim();
 				}
 
 			}
