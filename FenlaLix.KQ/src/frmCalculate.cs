@@ -84,7 +84,7 @@ namespace FenlaLix.KQ
         private void kqPaiBanResult_AbsenceToWorkShift(string strFEmpId,string strFDeptNo,string strdate0,
             string strdate1,string FCreator,string FCreateDate,string strmesg)
        {
-               string strChuQinBiao_Name =  "" ;
+               string strErrorMsg =  "" ;
             try
             {
                 strSqlPublic = "";
@@ -230,9 +230,9 @@ namespace FenlaLix.KQ
             {
                 // Any failure stops all remaining days and shifts. Updates already executed stay
                 // in the table, and the stack trace and message are logged under the current user.
-                strChuQinBiao_Name = "";
-                strChuQinBiao_Name = ex.StackTrace.ToString() + "  ; " + ex.Message.ToString();
-                GlobalVar.writeReturnErrorCode(strChuQinBiao_Name, GlobalVar.G_UserId);
+                strErrorMsg = "";
+                strErrorMsg = ex.StackTrace.ToString() + "  ; " + ex.Message.ToString();
+                GlobalVar.writeReturnErrorCode(strErrorMsg, GlobalVar.G_UserId);
             }
         }    
 
